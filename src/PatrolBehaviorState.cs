@@ -1,0 +1,5 @@
+[System.Serializable]
+public enum PatrolBehaviorState {
+	MovingToNextPatrolPoint = 0,
+	WaitingForNextMove = 1,
+}
