@@ -246,7 +246,7 @@ public class slectionscript : MonoBehaviour {
 			loin.SetActive (false);
 			wolf.SetActive (false);
 			currentanimal = "Stag";
-			curentslectanimal=Animalselection.loin;
+			curentslectanimal=Animalselection.wolf;
 			ISback=true;
 			ISnext=true;
 		}
