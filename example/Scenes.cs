@@ -44,6 +44,7 @@ public static class Scenes
 		script.progressBarEmpty = Blank("progressBarEmpty");
 		script.progressBarFull = Blank("progressBarFull");
 		script.loadingtexture = Blank("loadingtexture");
+		script.sharebtn.normal.background = Blank("sharebtn");
 		script.level1 = new Rect(170, 210, 110, 100);
 		script.level2 = new Rect(330, 210, 110, 100);
 		script.level3 = new Rect(500, 210, 110, 100);
