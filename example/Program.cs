@@ -30,6 +30,7 @@ public static class Program
 				Console.Error.WriteLine("cannot do: " + line);
 			}
 		}
+		PlayerPrefs.Save();
 		return 0;
 	}
 
