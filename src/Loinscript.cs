@@ -50,7 +50,7 @@ public class Loinscript : MonoBehaviour
 			transform.LookAt(Target);
 			transform.position = Vector3.MoveTowards(transform.position, Target.position, Time.deltaTime * 5);
 		}
-		if (!gui_script.stopescene)
+		if (!gui_script.stopescene && count < 2)
 		{
 			Distanc = (int)Vector3.Distance(Target.position, transform.position);
 			Attack();

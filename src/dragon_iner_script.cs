@@ -99,7 +99,7 @@ public class dragon_iner_script : MonoBehaviour
 			base.transform.LookAt(this.Target);
 			this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.Target.position.x, this.Target.position.y, this.Target.position.z + 22f), Time.deltaTime * 40f);
 		}
-		if (!gui_script.stopescene)
+		if (!gui_script.stopescene && this.count < 3)
 		{
 			// Truncated to int, so 39.9 counts as 39 and passes the under-40 attack test.
 			this.Distanc = (int)Vector3.Distance(this.Target.position, base.transform.position);
@@ -120,9 +120,9 @@ public class dragon_iner_script : MonoBehaviour
 				this.dead = true;
 			}
 		}
-		// Patrol only runs while movment is true; the first hit clears it and nothing sets it
-		// back.
-		if (this.movment == flag)
+		// Patrol only runs while movment is true and the scene is not stopped; the first hit clears
+		// movment and nothing sets it back.
+		if (this.movment == flag && !gui_script.stopescene)
 		{
 			if (this.TargetPos == 1)
 			{

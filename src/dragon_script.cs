@@ -96,7 +96,7 @@ public class dragon_script : MonoBehaviour
 			// past it on z.
 			this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.Target.position.x, this.Target.position.y, this.Target.position.z + 22f), Time.deltaTime * 40f);
 		}
-		if (!gui_script.stopescene)
+		if (!gui_script.stopescene && this.count < 3)
 		{
 			// Truncated to int, so 39.9 counts as 39.
 			this.Distanc = (int)Vector3.Distance(this.Target.position, base.transform.position);
@@ -116,7 +116,7 @@ public class dragon_script : MonoBehaviour
 				this.dead = true;
 			}
 		}
-		if (this.movment == flag)
+		if (this.movment == flag && !gui_script.stopescene)
 		{
 			if (this.TargetPos == 1)
 			{

@@ -59,7 +59,7 @@ public int TargetPos =  1;
 					transform.position = Vector3.MoveTowards(transform.position,new Vector3(Target.position.x , Target.position.y , Target.position.z + 22), Time.deltaTime * 40);
 		}
 		
-		if(!gui_script.stopescene)
+		if(!gui_script.stopescene && count < 3)
 		{
 			
 		Distanc =  (int)Vector3.Distance(Target.position, transform.position);
@@ -84,7 +84,7 @@ public int TargetPos =  1;
 		}
 		
 		}
-		if(movment==true) {
+		if(movment==true && !gui_script.stopescene) {
 		    if(TargetPos == 1){
 				Vector3 targetpoint1 = pos[1].transform.position;
 				Quaternion rotationpoint1 = Quaternion.LookRotation(targetpoint1 - transform.position, Vector3.up);

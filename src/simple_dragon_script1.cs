@@ -38,7 +38,7 @@ public class simple_dragon_script1 : MonoBehaviour {
 					transform.position = Vector3.MoveTowards(transform.position,new Vector3(Target.position.x , Target.position.y , Target.position.z + 22), Time.deltaTime * 40);
 		}
 		
-		if(!gui_script.stopescene)
+		if(!gui_script.stopescene && count < 3)
 		{
 			
 		Distanc =  (int)Vector3.Distance(Target.position, transform.position);

@@ -139,8 +139,7 @@ public class slectionscript : MonoBehaviour {
 		LoadingLevelTexture = Resources.Load("loading") as Texture;
 		levelFrame = Resources.Load("LevelsMenu/level screen") as Texture2D;
 		LevelLockedTexture = Resources.Load("LevelsMenu/lock") as Texture;
-		// The x value is in raw pixels and is not scaled, unlike the other three values.
-		levelFramePos = new Rect(80,GetHeight (80),GetWidth (670),GetHeight (400));
+		levelFramePos = new Rect(GetWidth (80),GetHeight (80),GetWidth (670),GetHeight (400));
 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 

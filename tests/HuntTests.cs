@@ -110,7 +110,11 @@ public class HuntTests : Scene
 		Hit("Lion");
 		Assert.Equal("death", Playing("Lion"));
 		Assert.Equal(1, gui_script.currentscore);
+		Vector3 fallen = Named("Lion").transform.position;
+		Move("Player", fallen.x + 3, 0, fallen.z);
 		Frames(199);
+		Assert.Equal("death", Playing("Lion"));
+		Assert.Equal(100, gui_script.HEALTH);
 		Assert.NotNull(Named("Lion"));
 		Frames(1);
 		Assert.Null(Named("Lion"));
@@ -211,7 +215,11 @@ public class HuntTests : Scene
 		Assert.Equal("fallToGround", Playing(dragon));
 		Assert.Equal(10, Named(dragon).transform.position.y);
 		Assert.Equal(1, gui_script.currentscore);
+		Vector3 fallen = Named(dragon).transform.position;
+		Move("Player", fallen.x + 10, 10, fallen.z);
 		Frames(149);
+		Assert.Equal(fallen, Named(dragon).transform.position);
+		Assert.Equal(100, gui_script.HEALTH);
 		Assert.NotNull(Named(dragon));
 		Frames(1);
 		Assert.Null(Named(dragon));
@@ -221,6 +229,8 @@ public class HuntTests : Scene
 	public void StoppedSceneLetsNoEnemyAct()
 	{
 		gui_script.stopescene = true;
+		string[] patrols = { "Dragon", "InerDragon", "FlyDragon" };
+		Vector3[] at = patrols.Select(name => Named(name).transform.position).ToArray();
 		Move("Player", 1000, 0, 3);
 		Frames(100);
 		Hit("Lion");
@@ -234,6 +244,7 @@ public class HuntTests : Scene
 		Assert.Equal(100, gui_script.HEALTH);
 		Assert.Equal(0, Alarms);
 		Assert.Empty(Engine.drawn);
+		Assert.Equal(at, patrols.Select(name => Named(name).transform.position));
 	}
 
 	[Fact]
