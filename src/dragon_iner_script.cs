@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Enemy that patrols four scene waypoints, closes on Target and, within 40 units, breathes fire,
@@ -72,7 +70,7 @@ public class dragon_iner_script : MonoBehaviour
 		this.pos = new GameObject[5];
 		for (int num = 1; num < 5; num++)
 		{
-			this.pos[num] = GameObject.Find(RuntimeServices.op_Addition("inerpoint", num));
+			this.pos[num] = GameObject.Find("inerpoint" + num);
 		}
 		this.movment = true;
 		this.delaytime = 2f;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Same enemy as dragon_iner_script but its waypoints are the scene objects "point1" to "point4".
@@ -71,7 +69,7 @@ public class dragon_script : MonoBehaviour
 		this.pos = new GameObject[5];
 		for (int num = 1; num < 5; num++)
 		{
-			this.pos[num] = GameObject.Find(RuntimeServices.op_Addition("point", num));
+			this.pos[num] = GameObject.Find("point" + num);
 		}
 		this.movment = true;
 		this.delaytime = 2f;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class live_manue : MonoBehaviour
@@ -336,7 +333,7 @@ public class live_manue : MonoBehaviour
 	public virtual int GetHeight(float value)
 	{
 		float _value = value * 100 / 480;
-		return UnityBuiltins.parseInt(Screen.height * _value / 100);
+		return (int)(Screen.height * _value / 100);
 	}
 
 	/// <summary>
@@ -345,7 +342,7 @@ public class live_manue : MonoBehaviour
 	public virtual int GetWidth(float value)
 	{
 		float _value = value * 100 / 800;
-		return UnityBuiltins.parseInt(Screen.width * _value / 100);
+		return (int)(Screen.width * _value / 100);
 	}
 
 	public virtual void MapMenu()
@@ -374,11 +371,11 @@ public class live_manue : MonoBehaviour
 
 	public virtual void createLevelItem(int level, Rect rab, GUIStyle lvltextur)
 	{
-		int value = PlayerPrefs.GetInt(RuntimeServices.op_Addition("level", level));
+		int value = PlayerPrefs.GetInt("level" + level);
 		bool flag;
 		// GetInt returns 0 for a missing key, so any level without a saved LockedLevel value shows
 		// as locked.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("LockedLevel", level)) == 0)
+		if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
 		{
 			flag = true;
 		}
