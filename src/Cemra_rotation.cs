@@ -8,10 +8,6 @@ public class Cemra_rotation : MonoBehaviour
 
 	public float rotation_angle;
 
-	public Cemra_rotation()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

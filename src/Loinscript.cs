@@ -28,10 +28,6 @@ public class Loinscript : MonoBehaviour
 
 	public float adelay;
 
-	public Loinscript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// The DistBull reset only starts if pauseGame.p was false when this object started.
@@ -229,10 +225,9 @@ public class Loinscript : MonoBehaviour
 
 	public virtual void audioplay()
 	{
-		bool boolean = true;
 		if (!gui_script.stopescene)
 		{
-			if (main_menu.soundbool == boolean)
+			if (main_menu.soundbool)
 			{
 				// Same pattern as Dam: the attack sound starts at most once per second.
 				if (adelay == 0)

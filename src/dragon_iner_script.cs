@@ -86,7 +86,6 @@ public class dragon_iner_script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Read every frame because the fire effect is switched on and off by the playback time of
 		// "fly_breath".
 		this.animtime = base.GetComponent<Animation>()["fly_breath"].time;
@@ -120,31 +119,31 @@ public class dragon_iner_script : MonoBehaviour
 		}
 		// Patrol only runs while movment is true and the scene is not stopped; the first hit clears
 		// movment and nothing sets it back.
-		if (this.movment == flag && !gui_script.stopescene)
+		if (this.movment && !gui_script.stopescene)
 		{
 			if (this.TargetPos == 1)
 			{
 				Quaternion quaternion = Quaternion.LookRotation(this.pos[1].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[1].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[1].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 2)
 			{
 				Quaternion quaternion2 = Quaternion.LookRotation(this.pos[2].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion2, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[2].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[2].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 3)
 			{
 				Quaternion quaternion3 = Quaternion.LookRotation(this.pos[3].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion3, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[3].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[3].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 4)
 			{
 				Quaternion quaternion4 = Quaternion.LookRotation(this.pos[4].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion4, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[4].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[4].transform.position, Time.deltaTime * this.speed);
 			}
 			// Arrival is a 3-unit box on x and z only, so height is ignored; after picking, the
 			// same point is checked again in this frame.
@@ -158,7 +157,7 @@ public class dragon_iner_script : MonoBehaviour
 						{
 							// The integer Range overload excludes its max, giving 1 to 4, and may
 							// pick the point it is already at, which just re-rolls next frame.
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 3)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -179,7 +178,7 @@ public class dragon_iner_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[2].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 4)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -200,7 +199,7 @@ public class dragon_iner_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[3].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 1)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -221,7 +220,7 @@ public class dragon_iner_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[4].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 2)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -304,7 +303,7 @@ public class dragon_iner_script : MonoBehaviour
 			// 9.
 			this.i = (int)UnityEngine.Random.Range(-10f, 10f);
 			Vector3 position = base.transform.position;
-			position.x = base.transform.position.x + (float)this.i;
+			position.x = base.transform.position.x + this.i;
 			base.transform.position = position;
 			base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
 			// Repeats every 0.03 s until cancelled by Attack or the third hit.
@@ -319,7 +318,7 @@ public class dragon_iner_script : MonoBehaviour
 			base.transform.LookAt(this.Target);
 			this.i = (int)UnityEngine.Random.Range(-10f, 10f);
 			Vector3 position = base.transform.position;
-			position.x = base.transform.position.x + (float)this.i;
+			position.x = base.transform.position.x + this.i;
 			base.transform.position = position;
 			base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
 			base.InvokeRepeating("Running2", 0f, 0.03f);
@@ -423,10 +422,9 @@ public class dragon_iner_script : MonoBehaviour
 
 	public virtual void audioplay()
 	{
-		bool flag = true;
 		if (!gui_script.stopescene)
 		{
-			if (main_menu.soundbool == flag)
+			if (main_menu.soundbool)
 			{
 				// Same zero-as-unset stamp; the alarm replays at most once per second.
 				if (this.adelay == 0f)

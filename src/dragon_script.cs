@@ -85,7 +85,6 @@ public class dragon_script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		this.animtime = base.GetComponent<Animation>()["fly_breath"].time;
 		if (this.dead)
 		{
@@ -114,31 +113,31 @@ public class dragon_script : MonoBehaviour
 				this.dead = true;
 			}
 		}
-		if (this.movment == flag && !gui_script.stopescene)
+		if (this.movment && !gui_script.stopescene)
 		{
 			if (this.TargetPos == 1)
 			{
 				Quaternion quaternion = Quaternion.LookRotation(this.pos[1].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[1].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[1].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 2)
 			{
 				Quaternion quaternion2 = Quaternion.LookRotation(this.pos[2].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion2, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[2].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[2].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 3)
 			{
 				Quaternion quaternion3 = Quaternion.LookRotation(this.pos[3].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion3, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[3].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[3].transform.position, Time.deltaTime * this.speed);
 			}
 			else if (this.TargetPos == 4)
 			{
 				Quaternion quaternion4 = Quaternion.LookRotation(this.pos[4].transform.position - this.transform.position, Vector3.up);
 				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, quaternion4, Time.deltaTime * 2f);
-				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[4].transform.position, Time.deltaTime * (float)this.speed);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, this.pos[4].transform.position, Time.deltaTime * this.speed);
 			}
 			// Arrival test uses a 3-unit box on x and z only; height is ignored.
 			if (this.transform.position.x <= this.pos[1].transform.position.x + 3f)
@@ -151,7 +150,7 @@ public class dragon_script : MonoBehaviour
 						{
 							// The integer Range excludes 5, giving 1 to 4; picking the current
 							// point just re-rolls next frame.
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 3)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -172,7 +171,7 @@ public class dragon_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[2].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 4)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -193,7 +192,7 @@ public class dragon_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[3].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 1)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -214,7 +213,7 @@ public class dragon_script : MonoBehaviour
 					{
 						if (this.transform.position.z >= this.pos[4].transform.position.z - 3f)
 						{
-							this.TargetPos = (int)Mathf.Floor(UnityEngine.Random.Range(1, 5));
+							this.TargetPos = UnityEngine.Random.Range(1, 5);
 							if (this.TargetPos == 2)
 							{
 								base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
@@ -291,7 +290,7 @@ public class dragon_script : MonoBehaviour
 			// Truncation gives a whole sideways offset of -9 to 9.
 			this.i = (int)UnityEngine.Random.Range(-10f, 10f);
 			Vector3 position = base.transform.position;
-			position.x = base.transform.position.x + (float)this.i;
+			position.x = base.transform.position.x + this.i;
 			base.transform.position = position;
 			base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
 			base.InvokeRepeating("Running", 0f, 0.03f);
@@ -305,7 +304,7 @@ public class dragon_script : MonoBehaviour
 			base.transform.LookAt(this.Target);
 			this.i = (int)UnityEngine.Random.Range(-10f, 10f);
 			Vector3 position = base.transform.position;
-			position.x = base.transform.position.x + (float)this.i;
+			position.x = base.transform.position.x + this.i;
 			base.transform.position = position;
 			base.GetComponent<Animation>().Play("fly", PlayMode.StopAll);
 			base.InvokeRepeating("Running2", 0f, 0.03f);
@@ -400,10 +399,9 @@ public class dragon_script : MonoBehaviour
 
 	public virtual void audioplay()
 	{
-		bool flag = true;
 		if (!gui_script.stopescene)
 		{
-			if (main_menu.soundbool == flag)
+			if (main_menu.soundbool)
 			{
 				// Zero means unset; the alarm plays at most once per second and stops at once if
 				// gui_script.kill is set.

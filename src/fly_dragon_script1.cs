@@ -127,7 +127,7 @@ public int TargetPos =  1;
 							// Random.Range with ints excludes the upper bound, so this yields 1 to
 							// 4. The current waypoint can be picked again, which keeps the dragon
 							// near it.
-							TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+							TargetPos = Random.Range(1,5);
 						}
 					}
 				}
@@ -138,7 +138,7 @@ public int TargetPos =  1;
 					if(!(transform.position.z > pos[2].transform.position.z + 3))
 					{
 						if(!(transform.position.z < pos[2].transform.position.z - 3)){
-							TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+							TargetPos = Random.Range(1,5);
 						}
 					}
 				}
@@ -149,7 +149,7 @@ public int TargetPos =  1;
 					if(!(transform.position.z > pos[3].transform.position.z + 3))
 					{
 						if(!(transform.position.z < pos[3].transform.position.z - 3)){
-							TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+							TargetPos = Random.Range(1,5);
 						}
 					}
 				}
@@ -161,7 +161,7 @@ public int TargetPos =  1;
 					if(!(transform.position.z > pos[4].transform.position.z + 3))
 					{
 						if(!(transform.position.z < pos[4].transform.position.z - 3)){
-							TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+							TargetPos = Random.Range(1,5);
 						}
 					}
 				}
@@ -366,9 +366,8 @@ public void OnCollisionEnter (Collision collision) {
 public float adelay= 0;
 public void audioplay()
 {
-	bool soundbool = true;	
 	if(!gui_script.stopescene){
-	if(main_menu.soundbool == soundbool)
+	if(main_menu.soundbool)
 		{
 			if(adelay == 0) 
 				adelay = Time.time;

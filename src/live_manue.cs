@@ -371,7 +371,6 @@ public class live_manue : MonoBehaviour
 
 	public virtual void createLevelItem(int level, Rect rab, GUIStyle lvltextur)
 	{
-		int value = PlayerPrefs.GetInt("level" + level);
 		bool flag;
 		// GetInt returns 0 for a missing key, so any level without a saved LockedLevel value shows
 		// as locked.

@@ -71,9 +71,8 @@ public class movment : MonoBehaviour {
 				if(!(transform.position.z > pos[1].transform.position.z + 3))
 				{
 					if(!(transform.position.z < pos[1].transform.position.z - 3)){
-						// The upper bound of the int overload is exclusive, so TargetPos is 1 to
-						// 4. Floor has no effect here.
-						TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+						// The upper bound of the int overload is exclusive, so TargetPos is 1 to 4.
+						TargetPos = Random.Range(1,5);
 					}
 				}
 			}
@@ -84,7 +83,7 @@ public class movment : MonoBehaviour {
 				if(!(transform.position.z > pos[2].transform.position.z + 3))
 				{
 					if(!(transform.position.z < pos[2].transform.position.z - 3)){
-						TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+						TargetPos = Random.Range(1,5);
 					}
 				}
 			}
@@ -95,7 +94,7 @@ public class movment : MonoBehaviour {
 				if(!(transform.position.z > pos[3].transform.position.z + 3))
 				{
 					if(!(transform.position.z < pos[3].transform.position.z - 3)){
-						TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+						TargetPos = Random.Range(1,5);
 					}
 				}
 			}
@@ -107,7 +106,7 @@ public class movment : MonoBehaviour {
 				if(!(transform.position.z > pos[4].transform.position.z + 3))
 				{
 					if(!(transform.position.z < pos[4].transform.position.z - 3)){
-						TargetPos = (int)Mathf.Floor(Random.Range(1,5));
+						TargetPos = Random.Range(1,5);
 					}
 				}
 			}

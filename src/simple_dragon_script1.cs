@@ -253,9 +253,8 @@ public void OnCollisionEnter (Collision collision) {
 public float adelay= 0;
 public void audioplay()
 {
-	bool soundbool = true;	
 	if(!gui_script.stopescene){
-	if(main_menu.soundbool == soundbool)
+	if(main_menu.soundbool)
 		{
 			if(adelay == 0) 
 				adelay = Time.time;

@@ -377,8 +377,6 @@ public class slectionscript : MonoBehaviour {
 
 		
 		Rect buttonLocation = new Rect( x, y, w, h);
-		int xx = (int)buttonLocation.width;
-		int yy=(int)buttonLocation.height;
 
 			// The button is drawn even when the level is locked, but the click does nothing then.
 			if (GUI.Button(buttonLocation, "", lvltextur)&&IsLocked==false)
@@ -444,8 +442,6 @@ public class slectionscript : MonoBehaviour {
 			IsLocked = false;
 
 		Rect buttonLocation = new Rect( x, y, w, h);
-		int xx = (int)buttonLocation.width;
-		int yy=(int)buttonLocation.height;
 		if (GUI.Button(buttonLocation, "", lvltextur)&&IsLocked==false)
 		{
 			isLoadingLevel = true;
@@ -499,8 +495,6 @@ public class slectionscript : MonoBehaviour {
 			IsLocked = false;
 
 		Rect buttonLocation = new Rect( x, y, w, h);
-		int xx = (int)buttonLocation.width;
-		int yy=(int)buttonLocation.height;
 		if (GUI.Button(buttonLocation, "", lvltextur)&&IsLocked==false)
 		{
 			isLoadingLevel = true;
@@ -557,8 +551,6 @@ public class slectionscript : MonoBehaviour {
 			IsLocked = false;
 		
 		Rect buttonLocation = new Rect( x, y, w, h);
-		int xx = (int)buttonLocation.width;
-		int yy=(int)buttonLocation.height;
 		if (GUI.Button(buttonLocation, "", lvltextur)&&IsLocked==false)
 		{
 			isLoadingLevel = true;
