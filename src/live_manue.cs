@@ -332,8 +332,8 @@ public class live_manue : MonoBehaviour
 	/// </summary>
 	public virtual int GetHeight(float value)
 	{
-		float _value = value * 100 / 480;
-		return (int)(Screen.height * _value / 100);
+		float percent = value * 100 / 480;
+		return (int)(Screen.height * percent / 100);
 	}
 
 	/// <summary>
@@ -341,8 +341,8 @@ public class live_manue : MonoBehaviour
 	/// </summary>
 	public virtual int GetWidth(float value)
 	{
-		float _value = value * 100 / 800;
-		return (int)(Screen.width * _value / 100);
+		float percent = value * 100 / 800;
+		return (int)(Screen.width * percent / 100);
 	}
 
 	public virtual void MapMenu()
@@ -369,22 +369,22 @@ public class live_manue : MonoBehaviour
 
 	}
 
-	public virtual void createLevelItem(int level, Rect rab, GUIStyle lvltextur)
+	public virtual void createLevelItem(int level, Rect buttonLocation, GUIStyle lvltextur)
 	{
-		bool flag;
+		bool IsLocked;
 		// GetInt returns 0 for a missing key, so any level without a saved LockedLevel value shows
 		// as locked.
 		if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
 		{
-			flag = true;
+			IsLocked = true;
 		}
 		else
 		{
-			flag = false;
+			IsLocked = false;
 		}
-		if (GUI.Button(rab, string.Empty, lvltextur))
+		if (GUI.Button(buttonLocation, string.Empty, lvltextur))
 		{
-			if (!flag)
+			if (!IsLocked)
 			{
 				isLoadingLevel = true;
 				// Level n loads build index n + 1, so the scene order in build settings must
@@ -392,13 +392,13 @@ public class live_manue : MonoBehaviour
 				Application.LoadLevel(level + 1);
 			}
 		}
-		if (flag)
+		if (IsLocked)
 		{
 			// buttonStyle is shared by all tiles; only its normal background is set here.
 			buttonStyle.normal.background = (Texture2D)LevelLockedTexture;
 			// The lock icon is placed 40, 35 reference units inside the tile, and clicking it does
 			// nothing.
-			if (GUI.Button(new Rect(rab.x + GetWidth(40f), rab.y + GetHeight(35f), GetWidth(64f), GetHeight(61f)), string.Empty, buttonStyle))
+			if (GUI.Button(new Rect(buttonLocation.x + GetWidth(40f), buttonLocation.y + GetHeight(35f), GetWidth(64f), GetHeight(61f)), string.Empty, buttonStyle))
 			{
 			}
 		}

@@ -9,7 +9,7 @@ public class slectionscript : MonoBehaviour {
 	public GameObject stag;
 	public GameObject loin;
 	public GameObject wolf;
-	private Animalselection curentslectanimal = Animalselection.elephant;
+	private Animalselection nextanimal = Animalselection.elephant;
 	public GUIStyle playStyle;
 	public GUIStyle backStyle;
 	public Rect playPos;
@@ -187,7 +187,7 @@ public class slectionscript : MonoBehaviour {
 		}
 
 		
-		// curentslectanimal holds the animal the next press will show, not the one on screen. The
+		// nextanimal holds the animal the next press will show, not the one on screen. The
 		// forward order is lion, stag, wolf, elephant.
 		if(ISnext)	
 		if( GUI.Button(new Rect(GetWidth (650),GetHeight (220),GetWidth (100),GetHeight (100)),"",NextButtonStyle)) 
@@ -196,7 +196,7 @@ public class slectionscript : MonoBehaviour {
 			// the first press would jump straight from the lion to the elephant.
 			if(ISdouble)
 			{
-				curentslectanimal = Animalselection.stag;
+				nextanimal = Animalselection.stag;
 				ISdouble = false;
 
 			}
@@ -211,7 +211,7 @@ public class slectionscript : MonoBehaviour {
 
 	/// <summary>
 	/// Steps back one animal based on the one currently shown. Each branch also sets
-	/// curentslectanimal to the animal a following forward press will move to.
+	/// nextanimal to the animal a following forward press will move to.
 	/// </summary>
 	public virtual void  previous (){
 		
@@ -222,7 +222,7 @@ public class slectionscript : MonoBehaviour {
 			loin.SetActive (true);
 			wolf.SetActive (false);
 			currentanimal = "loin";
-			curentslectanimal=Animalselection.loin;
+			nextanimal=Animalselection.loin;
 			ISback=false;
 			ISnext=true;
 			
@@ -234,7 +234,7 @@ public class slectionscript : MonoBehaviour {
 			loin.SetActive (true);
 			wolf.SetActive (false);
 			currentanimal = "loin";
-			curentslectanimal=Animalselection.stag;
+			nextanimal=Animalselection.stag;
 			ISback=false;
 			ISnext=true;
 		}
@@ -245,7 +245,7 @@ public class slectionscript : MonoBehaviour {
 			loin.SetActive (false);
 			wolf.SetActive (false);
 			currentanimal = "Stag";
-			curentslectanimal=Animalselection.wolf;
+			nextanimal=Animalselection.wolf;
 			ISback=true;
 			ISnext=true;
 		}
@@ -256,7 +256,7 @@ public class slectionscript : MonoBehaviour {
 			loin.SetActive (false);
 			wolf.SetActive (true);
 			currentanimal = "wolf";
-			curentslectanimal=Animalselection.elephant;
+			nextanimal=Animalselection.elephant;
 			ISback=true;
 			ISnext=true;
 		}
@@ -264,25 +264,25 @@ public class slectionscript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows the animal stored in curentslectanimal, then moves the target one step on. The
+	/// Shows the animal stored in nextanimal, then moves the target one step on. The
 	/// elephant is last: it hides the forward arrow and points the target back to the lion.
 	/// </summary>
 	public virtual void  nex (){
 		
-		if(curentslectanimal == Animalselection.loin)
+		if(nextanimal == Animalselection.loin)
 		{
 			elephant.SetActive(false);
 			stag.SetActive (false);
 			loin.SetActive (true);
 			wolf.SetActive (false);
 			currentanimal = "loin";
-			curentslectanimal = Animalselection.stag;
+			nextanimal = Animalselection.stag;
 			ISnext=true;
 			ISback=false;
 		}
 		
 		
-		else if(curentslectanimal == Animalselection.stag)
+		else if(nextanimal == Animalselection.stag)
 		{
 			elephant.SetActive(false);
 			stag.SetActive (true);
@@ -290,31 +290,31 @@ public class slectionscript : MonoBehaviour {
 			wolf.SetActive (false);
 			
 			currentanimal = "Stag";
-			curentslectanimal = Animalselection.wolf;
+			nextanimal = Animalselection.wolf;
 			ISnext=true;
 			ISback=true;
 		}
 		
 		
-		else if(curentslectanimal == Animalselection.wolf){
+		else if(nextanimal == Animalselection.wolf){
 			elephant.SetActive(false);
 			stag.SetActive (false);
 			loin.SetActive (false);
 			wolf.SetActive (true);
 			currentanimal = "wolf";
-			curentslectanimal = Animalselection.elephant;
+			nextanimal = Animalselection.elephant;
 			ISnext=true;
 			ISback=true;
 		}
 		
-		else if(curentslectanimal == Animalselection.elephant){
+		else if(nextanimal == Animalselection.elephant){
 			elephant.SetActive(true);
 			stag.SetActive (false);
 			loin.SetActive (false);
 			wolf.SetActive (false);
 
 			currentanimal = "elephant";
-			curentslectanimal = Animalselection.loin;
+			nextanimal = Animalselection.loin;
 			ISnext=false;
 			ISback=true;
 		}
@@ -596,8 +596,8 @@ public class slectionscript : MonoBehaviour {
 	/// 1080 high, 400 becomes 400/480 of 1080, which is 900. The result is cut to a whole number.
 	/// </summary>
 	public virtual int GetHeight ( float value){
-		float a = ( value * 100 ) / 480;
-		return (int)( (Screen.height * a) / 100 );
+		float percent = ( value * 100 ) / 480;
+		return (int)( (Screen.height * percent) / 100 );
 	}
 	
 	/// <summary>
@@ -605,8 +605,8 @@ public class slectionscript : MonoBehaviour {
 	/// becomes 41.25 percent of 1600, which is 660.
 	/// </summary>
 	public virtual int GetWidth ( float value){
-		float a = ( value * 100 ) / 800 ;
-		return (int)( (Screen.width * a) / 100);
+		float percent = ( value * 100 ) / 800 ;
+		return (int)( (Screen.width * percent) / 100);
 	}
 
     public virtual IEnumerator Load() {
@@ -619,6 +619,6 @@ public class slectionscript : MonoBehaviour {
     }
 
 	public virtual void  Main (){
-		curentslectanimal = Animalselection.loin;
+		nextanimal = Animalselection.loin;
 	}
 }
